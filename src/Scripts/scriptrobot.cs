@@ -384,6 +384,22 @@ public class scriptrobot : MonoBehaviour
 		legyenetut = false;
 		tutorialelso = 0;
 		kellfixupdate = true;
+		talajokmatrixban = new GameObject[100, 100];
+		ellensegesrobikhol = new int[100, 100];
+		String[] palyak = (Resources.Load("palyak") as TextAsset).text.Replace("\r", string.Empty).Split(new String[]{"\n\n"}, StringSplitOptions.RemoveEmptyEntries);
+		level1 = new int[palyak.Length, 100, 100];
+		for (int k = 0; k < palyak.Length; k++)
+		{
+			String[] sorok = palyak[k].Trim('\n').Split('\n');
+			for (int i = 0; i < sorok.Length; i++)
+			{
+				String[] kodok = sorok[i].Split(new char[]{' '}, StringSplitOptions.RemoveEmptyEntries);
+				for (int j = 0; j < kodok.Length; j++)
+				{
+					level1[k, i, j] = int.Parse(kodok[j]);
+				}
+			}
+		}
 	}
 	
 	private void ujjatekgombranyomas()
