@@ -87,9 +87,20 @@ public static class seged
 		return (tizes.Success ? 10 * int.Parse(tizes.Groups[1].Value) : 0) + int.Parse(egyes.Groups[2].Value);
 	}
 
-	// the loaded level played to its finish: the route over walkable tiles (a teleport leads to its pair),
-	// every path piece on it turned to join its neighbours (the camera scrolled over it), then the keys
+	// the loaded level played to its finish along its route
 	public static void vegigjatszik(gazda g)
+	{
+		Dictionary<int, int> merre = utvonal(g);
+		for (int lepesek = 0; lepesek < 200 && !kod().levelvege; lepesek++)
+		{
+			int[] r = robihol();
+			lep(g, billentyuk[merre[r[0] * 100 + r[1]]]);
+		}
+	}
+
+	// the route from the robot to the finish over walkable tiles (a teleport leads to its pair), every path piece
+	// on it turned to join its neighbours; gives the way on from each tile (i * 100 + j)
+	public static Dictionary<int, int> utvonal(gazda g)
 	{
 		scriptrobot k = kod();
 		int mag = k.magassag[k.hanyadiklevel];
@@ -100,6 +111,7 @@ public static class seged
 		Queue<int> sor = new Queue<int>();
 		int cel = (k.celi * 100 + k.celj) * 5;
 		sor.Enqueue((r[0] * 100 + r[1]) * 5 + 4);
+		honnan[sor.Peek()] = new int[] { -1, -1 };
 		while (sor.Count > 0)
 		{
 			int allapot = sor.Dequeue();
@@ -127,27 +139,22 @@ public static class seged
 		}
 		int vege = honnan.Keys.First(a => a / 5 == cel / 5);
 		Dictionary<int, int> merre = new Dictionary<int, int>();
-		for (int a = vege; honnan.ContainsKey(a); a = honnan[a][0])
+		for (int a = vege; honnan[a][0] >= 0; a = honnan[a][0])
 		{
 			int elozo = honnan[a][0], d = honnan[a][1];
 			merre[elozo / 5] = d;
 			sctalaj t = talaj(elozo / 500, elozo / 5 % 100);
 			for (int x = 0; x < 4 && t.tipus > 3 && t.tipus <= 18 && !(t.flowing[d] == 1 && (elozo % 5 == 4 || t.flowing[elozo % 5] == 1)); x++)
 			{
-				GameObject.Find("Main Camera").transform.position = new Vector3(elozo / 5 % 100, 13, mag - 1 - elozo / 500);
 				g.parancs("tap t" + elozo / 500 + "i" + elozo / 5 % 100 + "j");
 			}
 		}
-		for (int lepesek = 0; lepesek < 200 && !k.levelvege; lepesek++)
-		{
-			r = robihol();
-			lep(g, billentyuk[merre[r[0] * 100 + r[1]]]);
-		}
+		return merre;
 	}
 
 	static bool lephet(int tipus)
 	{
-		return (tipus > 3 && tipus <= 18) || (tipus >= 40 && tipus <= 42) || (tipus >= 50 && tipus <= 57) || tipus == 95 || tipus == 96;
+		return (tipus > 3 && tipus <= 18) || (tipus >= 40 && tipus <= 42) || (tipus >= 50 && tipus <= 79) || tipus == 95 || tipus == 96;
 	}
 
 	// whether the tile can be open both ways (a path piece turned, any other as it lies)
