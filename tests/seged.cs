@@ -109,7 +109,6 @@ public static class seged
 		// a state: tile * 5 + the side the robot came in (4: none); each reached state: the state before and the way taken
 		Dictionary<int, int[]> honnan = new Dictionary<int, int[]>();
 		Queue<int> sor = new Queue<int>();
-		int cel = (k.celi * 100 + k.celj) * 5;
 		sor.Enqueue((r[0] * 100 + r[1]) * 5 + 4);
 		honnan[sor.Peek()] = new int[] { -1, -1 };
 		while (sor.Count > 0)
@@ -137,7 +136,7 @@ public static class seged
 				}
 			}
 		}
-		int vege = honnan.Keys.First(a => a / 5 == cel / 5);
+		int vege = honnan.Keys.First(a => a / 5 == k.celi * 100 + k.celj);
 		Dictionary<int, int> merre = new Dictionary<int, int>();
 		for (int a = vege; honnan[a][0] >= 0; a = honnan[a][0])
 		{
