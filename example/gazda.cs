@@ -339,14 +339,16 @@ public class gazda
 				f.SetValue(kod, kepek);
 			}
 		}
-		foreach (string nev in new string[] { "talaj", "venti", "barel", "cylinder", "computer", "plat", "platformway", "platformwayend" })
+		foreach (string nev in new string[] { "talaj", "venti", "barel", "cylinder", "computer", "plat" })
 		{
 			typeof(scriptrobot).GetField(nev).SetValue(kod, elotag(nev, true));
 		}
-		foreach (string nev in new string[] { "finish", "wall1", "wall2", "wall3", "wall4", "doboz", "reactor", "teleportfeny", "robbanasfust", "levels", "levelszamok" })
+		foreach (string nev in new string[] { "finish", "wall1", "wall2", "wall3", "wall4", "doboz", "reactor", "teleportfeny", "robbanasfust", "levels", "levelszamok", "platformway", "platformwayend" })
 		{
 			typeof(scriptrobot).GetField(nev).SetValue(kod, elotag(nev, false));
 		}
+		kod.platformway.AddComponent<sctalaj>();
+		kod.platformwayend.AddComponent<sctalaj>();
 		for (int i = 1; i <= 4; i++)
 		{
 			GameObject teleport = elotag("teleport" + i, false);
@@ -414,7 +416,7 @@ public class gazda
 		return new Texture2D(1, 1) { name = nev };
 	}
 
-	// a prefab: a template outside the scene; tiles carry sctalaj and a flat collider
+	// a prefab: a template outside the scene; tiles carry sctalaj and a flat collider (the platform's track only sctalaj)
 	static GameObject elotag(string nev, bool talaj)
 	{
 		GameObject elo = new GameObject(nev);

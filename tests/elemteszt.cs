@@ -135,6 +135,9 @@ public class elemteszt
 			g.parancs("wait 1");
 		}
 		Assert.Equal(5, platform.transform.position.x);
+		g.parancs("tap w5i6j");
+		g.parancs("tap w5i8j");
+		Assert.Empty(g.hibak);
 		seged.lep(g, "d");
 		Assert.True(platform.robirajtaemozgoplaton);
 		while (platform.meheterobi != 1)
