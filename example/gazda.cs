@@ -347,6 +347,7 @@ public class gazda
 		{
 			typeof(scriptrobot).GetField(nev).SetValue(kod, elotag(nev, false));
 		}
+		// the platform's track: sctalaj, but no collider
 		kod.platformway.AddComponent<sctalaj>();
 		kod.platformwayend.AddComponent<sctalaj>();
 		for (int i = 1; i <= 4; i++)
@@ -416,7 +417,7 @@ public class gazda
 		return new Texture2D(1, 1) { name = nev };
 	}
 
-	// a prefab: a template outside the scene; tiles carry sctalaj and a flat collider (the platform's track only sctalaj)
+	// a prefab: a template outside the scene; tiles carry sctalaj and a flat collider
 	static GameObject elotag(string nev, bool talaj)
 	{
 		GameObject elo = new GameObject(nev);
