@@ -639,6 +639,8 @@ public class scriptrobot : MonoBehaviour
 							saksi.audio.mute = true;
 							steleport.audio.mute = true;
 							sajto.audio.mute = true;
+							svege.audio.mute = true;
+							swin.audio.mute = true;
 							sound = false;
 						}
 					}
@@ -650,6 +652,8 @@ public class scriptrobot : MonoBehaviour
 							saksi.audio.mute = false;
 							steleport.audio.mute = false;
 							sajto.audio.mute = false;
+							svege.audio.mute = false;
+							swin.audio.mute = false;
 							sound = true;
 						}
 					}
@@ -778,6 +782,8 @@ public class scriptrobot : MonoBehaviour
 							saksi.audio.mute = true;
 							steleport.audio.mute = true;
 							sajto.audio.mute = true;
+							svege.audio.mute = true;
+							swin.audio.mute = true;
 							sound = false;
 						}
 					}
@@ -789,6 +795,8 @@ public class scriptrobot : MonoBehaviour
 							saksi.audio.mute = false;
 							steleport.audio.mute = false;
 							sajto.audio.mute = false;
+							svege.audio.mute = false;
+							swin.audio.mute = false;
 							sound = true;
 						}
 					}	
@@ -1870,14 +1878,12 @@ public class scriptrobot : MonoBehaviour
 						ajtok.animation.PlayQueued("close");
 						ajtok.GetComponent<ajtonyitogatoscript>().nyitvae = false;
 						ttt.renderer.material.mainTexture = ajtoon[(ttttipus % 60 - 1) / 2];
-						mtalaj.renderer.material.mainTexture = ajtoon[(ttttipus % 60 - 1) / 2];
 					}
 					else
 					{
 						ajtok.animation.PlayQueued("open");
 						ajtok.GetComponent<ajtonyitogatoscript>().nyitvae = true;
 						ttt.renderer.material.mainTexture = ajtooff[(ttttipus % 60 - 1) / 2];
-						mtalaj.renderer.material.mainTexture = ajtooff[(ttttipus % 60 - 1) / 2];
 					}
 				}
 			}
