@@ -1153,7 +1153,6 @@ public class scriptrobot : MonoBehaviour
 		{
 			for (int j = 0; j < szelesseg[hanyadiklevel]; j++)
 			{
-				int az;
 				switch (level1[hanyadiklevel, i, j])
 				{
 						case 900:
@@ -1744,8 +1743,7 @@ public class scriptrobot : MonoBehaviour
 								quad *= 90;
 								mtalaj.GetComponent<sctalaj>().szog = quad;
 								mtalaj.transform.rotation = Quaternion.Euler(0f, quad, 0f);
-								az = quad;
-								switch (az)
+								switch (quad)
 								{
 									case 0:
 										break;
@@ -1779,8 +1777,7 @@ public class scriptrobot : MonoBehaviour
 								int quad = pipecszog * 90;
 								mtalaj.GetComponent<sctalaj>().szog = quad;
 								mtalaj.transform.rotation = Quaternion.Euler(0f, quad, 0f);
-								az = quad;
-								switch (az)
+								switch (quad)
 								{
 									case 0:
 										break;
@@ -1813,8 +1810,7 @@ public class scriptrobot : MonoBehaviour
 									quad *= 90;
 									mtalaj.GetComponent<sctalaj>().szog = quad;
 									mtalaj.transform.rotation = Quaternion.Euler(0f, quad, 0f);
-									az = quad;
-									switch (az)
+									switch (quad)
 									{
 										case 0:
 											break;
@@ -2754,7 +2750,7 @@ public class scriptrobot : MonoBehaviour
 									if (Physics.Raycast(ray, out hit, 100f))
 									{
 										String bigyo = hit.collider.name;
-										ttt = GameObject.Find(string.Empty + bigyo);
+										ttt = GameObject.Find(bigyo);
 										if (bigyo != "RobotA" && bigyo != "t1000i1000j" && bigyo != "t99i99j")
 										{
 											tttholi = visszaadiii(bigyo);

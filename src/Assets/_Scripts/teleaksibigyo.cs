@@ -28,9 +28,9 @@ public class teleaksibigyo : MonoBehaviour {
 		if (valtogassaakepeket)
 		{
 			szamlalo++;
-			renderer.material.mainTexture = kepek[szamlalo % 48] as Texture2D;
+			renderer.material.mainTexture = kepek[szamlalo % 48];
 		}
 		else
-			renderer.material.mainTexture = kepek[24] as Texture2D;
+			renderer.material.mainTexture = kepek[24];
 	}
 }

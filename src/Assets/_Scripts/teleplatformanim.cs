@@ -45,7 +45,7 @@ public class teleplatformanim : MonoBehaviour {
 	
 	void FixedUpdate () {
 		szamlalo++;
-		renderer.material.mainTexture = kepek[(szamlalo / 2) % 48] as Texture2D;
+		renderer.material.mainTexture = kepek[(szamlalo / 2) % 48];
 		
 		if (tobbidologmegtalalasa)
 		{

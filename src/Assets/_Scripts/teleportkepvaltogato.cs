@@ -20,6 +20,6 @@ public class teleportkepvaltogato : MonoBehaviour {
 	
 	void FixedUpdate () {
 		szamlalo++;
-		renderer.material.mainTexture = kepek[(szamlalo / 2) % 24] as Texture2D;
+		renderer.material.mainTexture = kepek[(szamlalo / 2) % 24];
 	}
 }
