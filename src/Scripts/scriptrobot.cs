@@ -1952,25 +1952,25 @@ public class scriptrobot : MonoBehaviour
 		ttttipus = ttt.GetComponent<sctalaj>().tipus;
 		if ((ttttipus > 3 && ttttipus <= 18) || ttttipus == 96 || ttttipus == 40 || ttttipus == 41 || ttttipus == 42 || ttttipus == 60 || ttttipus == 61 || ttttipus == 62 || ttttipus == 63 || ttttipus == 64 || ttttipus == 65 || ttttipus == 66 || ttttipus == 67 || ttttipus == 68 || ttttipus == 69 || ttttipus == 70 || ttttipus == 71 || ttttipus == 72 || ttttipus == 73 || ttttipus == 74 || ttttipus == 75 || ttttipus == 76 || ttttipus == 77 || ttttipus == 78 || ttttipus == 79 || ttttipus == 89 || ttttipus == 880 || ttttipus == 95 || ttttipus == 50 || ttttipus == 51 || ttttipus == 52 || ttttipus == 53 || ttttipus == 54 || ttttipus == 55 || ttttipus == 56 || ttttipus == 57)
 		{
-			if (ttttipus != 60 || (ttttipus == 60 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+			if (ttttipus != 60 || (ttttipus == 60 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 			{
-				if (ttttipus != 62 || (ttttipus == 62 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+				if (ttttipus != 62 || (ttttipus == 62 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 				{
-					if (ttttipus != 64 || (ttttipus == 64 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+					if (ttttipus != 64 || (ttttipus == 64 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 					{
-						if (ttttipus != 66 || (ttttipus == 66 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+						if (ttttipus != 66 || (ttttipus == 66 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 						{
-							if (ttttipus != 68 || (ttttipus == 68 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+							if (ttttipus != 68 || (ttttipus == 68 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 							{
-								if (ttttipus != 70 || (ttttipus == 70 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+								if (ttttipus != 70 || (ttttipus == 70 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 								{
-									if (ttttipus != 72 || (ttttipus == 72 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+									if (ttttipus != 72 || (ttttipus == 72 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 									{
-										if (ttttipus != 74 || (ttttipus == 74 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+										if (ttttipus != 74 || (ttttipus == 74 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 										{
-											if (ttttipus != 76 || (ttttipus == 76 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+											if (ttttipus != 76 || (ttttipus == 76 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 											{
-												if (ttttipus != 78 || (ttttipus == 78 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).GetComponent<Animation>().animation.isPlaying == false))
+												if (ttttipus != 78 || (ttttipus == 78 && GameObject.Find("a" + ttttipus).GetComponent<ajtonyitogatoscript>().nyitvae && GameObject.Find("a" + ttttipus).animation.isPlaying == false))
 												{
 													return true;
 												}
