@@ -2622,7 +2622,7 @@ public class scriptrobot : MonoBehaviour
 							}
 							if (ttt == null)
 							{
-								ttt = GameObject.Find("t" + 1000 + "i" + 1000 + "j");
+								ttt = GameObject.Find("t1000i1000j");
 							}
 							kuszaskezdes = false;
 							if (meheterobiarraatilera() && !levelvege)

@@ -74,7 +74,7 @@ public class teleplatformanim : MonoBehaviour {
 		  //Menni jobbra.
 		  case 0:
 				transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
-				name = "t" + 99 + "i" + 99 + "j";
+				name = "t99i99j";
 				if (robirajtaemozgoplaton)
 				{
 					robi.transform.position = new Vector3(robi.transform.position.x + 0.1f, robi.transform.position.y, robi.transform.position.z);
@@ -106,7 +106,7 @@ public class teleplatformanim : MonoBehaviour {
 		  //Menni balra.
 		  case 2:
 				transform.position = new Vector3(transform.position.x - 0.1f, transform.position.y, transform.position.z);
-				name = "t" + 99 + "i" + 99 + "j";
+				name = "t99i99j";
 				if (robirajtaemozgoplaton)
 				{
 					robi.transform.position = new Vector3(robi.transform.position.x - 0.1f, robi.transform.position.y, robi.transform.position.z);
@@ -143,7 +143,7 @@ public class teleplatformanim : MonoBehaviour {
 		  //Menni fel.
 		  case 0:
 				transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z - 0.1f);
-				name = "t" + 99 + "i" + 99 + "j";
+				name = "t99i99j";
 				if (robirajtaemozgoplaton)
 				{
 					robi.transform.position = new Vector3(robi.transform.position.x, robi.transform.position.y, robi.transform.position.z - 0.1f);
@@ -174,7 +174,7 @@ public class teleplatformanim : MonoBehaviour {
 		  //Menni le.
 		  case 2:
 				transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + 0.1f);
-				name = "t" + 99 + "i" + 99 + "j";
+				name = "t99i99j";
 				if (robirajtaemozgoplaton)
 				{
 					robi.transform.position = new Vector3(robi.transform.position.x, robi.transform.position.y, robi.transform.position.z + 0.1f);
