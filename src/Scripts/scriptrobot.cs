@@ -2248,7 +2248,7 @@ public class scriptrobot : MonoBehaviour
 							}
 							levelkockak[i + 1].transform.localScale = new Vector3(-0.8f, levelkockak[i + 1].transform.localScale.y, -0.8f);
 							levelkockak[i + 2].transform.localScale = new Vector3(-0.8f, levelkockak[i + 2].transform.localScale.y, -0.8f);
-							if (i + 3 < 150 && levelkockak[i + 3].renderer.material.mainTexture != levelunfin)
+							if (i + 3 < levelkockakdarabszama && levelkockak[i + 3].renderer.material.mainTexture != levelunfin)
 							{
 								levelkockak[i + 3].renderer.material.mainTexture = levelfin;
 								levelkockak[i + 3].transform.localScale = new Vector3(-2.4f, levelkockak[i + 3].transform.localScale.y, -0.6f);
@@ -2265,7 +2265,7 @@ public class scriptrobot : MonoBehaviour
 								levelkockak[i + 4].transform.localScale = new Vector3(-0.6f, levelkockak[i + 4].transform.localScale.y, -0.6f);
 								levelkockak[i + 5].transform.localScale = new Vector3(-0.6f, levelkockak[i + 5].transform.localScale.y, -0.6f);
 							}
-							if (i + 6 < 150 && levelkockak[i + 6].renderer.material.mainTexture != levelunfin)
+							if (i + 6 < levelkockakdarabszama && levelkockak[i + 6].renderer.material.mainTexture != levelunfin)
 							{
 								levelkockak[i + 6].renderer.material.mainTexture = levelfin;
 								levelkockak[i + 6].transform.localScale = new Vector3(-2.4f, levelkockak[i + 6].transform.localScale.y, -0.6f);
@@ -2329,9 +2329,9 @@ public class scriptrobot : MonoBehaviour
 			}
 			if (induljonamenet)
 			{
-				if (levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.x != -60.5f)
+				if (levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.x != honnanindul)
 				{
-					mozgataskulonbseg = InterpolateStepOverTime(levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position, new Vector3(-60.5f, levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.y, levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.z), 0.8f, 0.05f).x - levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.x;
+					mozgataskulonbseg = InterpolateStepOverTime(levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position, new Vector3(honnanindul, levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.y, levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.z), 0.8f, 0.05f).x - levelkockak[(mostanihanyadiklevel - 1) * 3].transform.position.x;
 					eltolas = eltolas + mozgataskulonbseg;
 					for (int i = 0; i < levelkockakdarabszama; i++)
 					{
