@@ -753,13 +753,13 @@ public class scriptrobot : MonoBehaviour
 				else if (jatekguibigyo == 2)
 				{
 					GUI.DrawTexture(new Rect(felbontasszelesseg / 2 - 256, felbontasmagassag / 2 - 256, 512, 512), guimenu);
-					int afelbontasmagassag = felbontasmagassag / 2 + 85;
-					int qqq = felbontasszelesseg / 2 - 100;
-					int www = felbontasszelesseg / 2 + 70;
+					int gomboky = felbontasmagassag / 2 + 85;
+					int zenegombx = felbontasszelesseg / 2 - 100;
+					int hanggombx = felbontasszelesseg / 2 + 70;
 					if (music)
 					{
-						GUI.DrawTexture (new Rect(qqq, afelbontasmagassag, 64, 64), musicon);
-						if (GUI.Button(new Rect(qqq, afelbontasmagassag, 64, 64), string.Empty, gombhoz))
+						GUI.DrawTexture (new Rect(zenegombx, gomboky, 64, 64), musicon);
+						if (GUI.Button(new Rect(zenegombx, gomboky, 64, 64), string.Empty, gombhoz))
 						{
 							mmusic.audio.mute = true;
 							music = false;
@@ -767,8 +767,8 @@ public class scriptrobot : MonoBehaviour
 					}
 					else
 					{
-						GUI.DrawTexture (new Rect(qqq, afelbontasmagassag, 64, 64), musicoff);
-						if (GUI.Button(new Rect(qqq, afelbontasmagassag, 64, 64), string.Empty, gombhoz))
+						GUI.DrawTexture (new Rect(zenegombx, gomboky, 64, 64), musicoff);
+						if (GUI.Button(new Rect(zenegombx, gomboky, 64, 64), string.Empty, gombhoz))
 						{
 							mmusic.audio.mute = false;
 							music = true;
@@ -776,8 +776,8 @@ public class scriptrobot : MonoBehaviour
 					}
 					if (sound)
 					{
-						GUI.DrawTexture (new Rect(www, afelbontasmagassag, 64, 64), soundon);
-						if (GUI.Button(new Rect(www, afelbontasmagassag, 64, 64), string.Empty, gombhoz))
+						GUI.DrawTexture (new Rect(hanggombx, gomboky, 64, 64), soundon);
+						if (GUI.Button(new Rect(hanggombx, gomboky, 64, 64), string.Empty, gombhoz))
 						{
 							saksi.audio.mute = true;
 							steleport.audio.mute = true;
@@ -789,8 +789,8 @@ public class scriptrobot : MonoBehaviour
 					}
 					else
 					{
-						GUI.DrawTexture (new Rect(www, afelbontasmagassag, 64, 64), soundoff);
-						if (GUI.Button(new Rect(www, afelbontasmagassag, 64, 64), string.Empty, gombhoz))
+						GUI.DrawTexture (new Rect(hanggombx, gomboky, 64, 64), soundoff);
+						if (GUI.Button(new Rect(hanggombx, gomboky, 64, 64), string.Empty, gombhoz))
 						{
 							saksi.audio.mute = false;
 							steleport.audio.mute = false;
