@@ -2120,26 +2120,26 @@ public class scriptrobot : MonoBehaviour
 		{
 			xxxkul = xxxkul800 * (kamerayyy / 15);
 		}
-		float xxxxxx = (kamerayyy - 15) * 0.35625f + 4.8625f;
+		float xszel = (kamerayyy - 15) * 0.35625f + 4.8625f;
 		float xmaradek = kamerayyy * 10.73f / 15;
-		float zzzzzz = (kamerayyy - 15) * 0.265625f + 3.525f;
+		float zszel = (kamerayyy - 15) * 0.265625f + 3.525f;
 		float zmaradek = kamerayyy * 8.05f / 15;
 		mcamera.transform.position = new Vector3(robi.transform.position.x, kamerayyy, robi.transform.position.z);
-		if (mcamera.transform.position.x > xxxxxx + szelesseg[hanyadiklevel] * 1 - xmaradek - xxxkul)
+		if (mcamera.transform.position.x > xszel + szelesseg[hanyadiklevel] * 1 - xmaradek - xxxkul)
 		{
-			mcamera.transform.position = new Vector3(xxxxxx + szelesseg[hanyadiklevel] * 1 - xmaradek - xxxkul, kamerayyy, mcamera.transform.position.z);
+			mcamera.transform.position = new Vector3(xszel + szelesseg[hanyadiklevel] * 1 - xmaradek - xxxkul, kamerayyy, mcamera.transform.position.z);
 		}
-		else if (mcamera.transform.position.x < xxxxxx + xxxkul)
+		else if (mcamera.transform.position.x < xszel + xxxkul)
 		{
-			mcamera.transform.position = new Vector3(xxxxxx + xxxkul, kamerayyy, mcamera.transform.position.z);
+			mcamera.transform.position = new Vector3(xszel + xxxkul, kamerayyy, mcamera.transform.position.z);
 		}
-		if (mcamera.transform.position.z < zzzzzz)
+		if (mcamera.transform.position.z < zszel)
 		{
-			mcamera.transform.position = new Vector3(mcamera.transform.position.x, kamerayyy, zzzzzz);
+			mcamera.transform.position = new Vector3(mcamera.transform.position.x, kamerayyy, zszel);
 		}
-		else if (mcamera.transform.position.z > zzzzzz + magassag[hanyadiklevel] * 1 - zmaradek)
+		else if (mcamera.transform.position.z > zszel + magassag[hanyadiklevel] * 1 - zmaradek)
 		{
-			mcamera.transform.position = new Vector3(mcamera.transform.position.x, kamerayyy, zzzzzz + magassag[hanyadiklevel] * 1 - zmaradek);
+			mcamera.transform.position = new Vector3(mcamera.transform.position.x, kamerayyy, zszel + magassag[hanyadiklevel] * 1 - zmaradek);
 		}
 	}
 
