@@ -145,8 +145,8 @@ public class scriptrobot : MonoBehaviour
 	public bool gameoverellensegesrobi;
 	
 	private static int pipecszog;
-	private static int pipeckiscica;
-	private static int pipeckiscicamegegy;
+	private static int pipectipus;
+	private static int pipecfixtipus;
 	private static int pipeclevelertek;
 	
 	private static int jatekmodi;
@@ -1610,13 +1610,13 @@ public class scriptrobot : MonoBehaviour
 							{
 								pipeclevelertek = level1[hanyadiklevel, i, j];
 								pipecszog = pipeclevelertek % 10;
-								pipeckiscica = pipeclevelertek - pipecszog;
-								pipeckiscica = pipeckiscica / 10;
+								pipectipus = pipeclevelertek - pipecszog;
+								pipectipus = pipectipus / 10;
 								mtalaj = (GameObject)Instantiate(talaj, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
-								tex = (Texture2D)Resources.Load("wayaaa" + pipeckiscica);
+								tex = (Texture2D)Resources.Load("wayaaa" + pipectipus);
 								mtalaj.renderer.material.mainTexture = tex;
 								mtalaj.name = "t" + i + "i" + j + "j";
-								mtalaj.GetComponent<sctalaj>().tipus = pipeckiscica;
+								mtalaj.GetComponent<sctalaj>().tipus = pipectipus;
 								if (pipecszog == 0)
 								{
 									mtalaj.GetComponent<sctalaj>().szog = 0;
@@ -1631,8 +1631,8 @@ public class scriptrobot : MonoBehaviour
 									mtalaj.GetComponent<sctalaj>().setCanFlowConverter();
 								}
 								talajokmatrixban[i, j] = mtalaj;
-								mtalajseged = (GameObject)Instantiate(ajtok[(pipeckiscica % 60) / 2], new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
-								mtalajseged.name = "a" + pipeckiscica;
+								mtalajseged = (GameObject)Instantiate(ajtok[(pipectipus % 60) / 2], new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
+								mtalajseged.name = "a" + pipectipus;
 								ajtoklistaban.Add(mtalajseged);
 								mtalajseged.AddComponent("ajtonyitogatoscript");
 								if (pipecszog == 0)
@@ -1666,11 +1666,11 @@ public class scriptrobot : MonoBehaviour
 							{
 								pipeclevelertek = level1[hanyadiklevel, i, j];
 								pipecszog = pipeclevelertek % 10;
-								pipeckiscica = pipeclevelertek - pipecszog;
-								pipeckiscica = pipeckiscica / 10;
-								pipeckiscica = pipeckiscica % 20;
+								pipectipus = pipeclevelertek - pipecszog;
+								pipectipus = pipectipus / 10;
+								pipectipus = pipectipus % 20;
 						
-								mtalaj = (GameObject)Instantiate(pipecek[pipeckiscica], new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
+								mtalaj = (GameObject)Instantiate(pipecek[pipectipus], new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
 								mtalaj.name = "t" + i + "i" + j + "j";
 								mtalaj.GetComponent<sctalaj>().tipus = 1;
 								switch (pipecszog)
@@ -1693,8 +1693,8 @@ public class scriptrobot : MonoBehaviour
 							else if (level1[hanyadiklevel, i, j] >= 340 && level1[hanyadiklevel, i, j] <= 399)
 							{
 								pipeclevelertek = level1[hanyadiklevel, i, j];
-								pipeckiscica = pipeclevelertek % 10;
-								pipecszog = pipeclevelertek - pipeckiscica;
+								pipectipus = pipeclevelertek % 10;
+								pipecszog = pipeclevelertek - pipectipus;
 								pipecszog = pipecszog / 10;
 								switch (pipecszog)
 								{
@@ -1732,10 +1732,10 @@ public class scriptrobot : MonoBehaviour
 								egyebbigyok[egyebbigyokdarabszama] = mpipec;
 								egyebbigyokdarabszama++;
 								mtalaj = (GameObject)Instantiate(talaj, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
-								tex = (Texture2D)Resources.Load("way" + pipeckiscica);
+								tex = (Texture2D)Resources.Load("way" + pipectipus);
 								mtalaj.renderer.material.mainTexture = tex;
 								mtalaj.name = "t" + i + "i" + j + "j";
-								mtalaj.GetComponent<sctalaj>().tipus = pipeckiscica;
+								mtalaj.GetComponent<sctalaj>().tipus = pipectipus;
 								mtalaj.GetComponent<sctalaj>().szog = 0;
 								talajokmatrixban[i, j] = mtalaj;
 								mtalaj.GetComponent<sctalaj>().setDefaultFlowing();
@@ -1765,13 +1765,13 @@ public class scriptrobot : MonoBehaviour
 							{
 								pipeclevelertek = level1[hanyadiklevel, i, j];
 								pipecszog = pipeclevelertek % 10;
-								pipeckiscica = (pipeclevelertek - pipecszog) / 10;
-								pipeckiscicamegegy = pipeckiscica % 10;
+								pipectipus = (pipeclevelertek - pipecszog) / 10;
+								pipecfixtipus = pipectipus % 10;
 								mtalaj = (GameObject)Instantiate(talaj, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
-								tex = (Texture2D)Resources.Load("wayfix" + pipeckiscicamegegy);
+								tex = (Texture2D)Resources.Load("wayfix" + pipecfixtipus);
 								mtalaj.renderer.material.mainTexture = tex;
 								mtalaj.name = "t" + i + "i" + j + "j";
-								mtalaj.GetComponent<sctalaj>().tipus = pipeckiscica;
+								mtalaj.GetComponent<sctalaj>().tipus = pipectipus;
 								talajokmatrixban[i, j] = mtalaj;
 								mtalaj.GetComponent<sctalaj>().setDefaultFlowing();
 								int quad = pipecszog * 90;
