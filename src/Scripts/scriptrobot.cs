@@ -2034,58 +2034,58 @@ public class scriptrobot : MonoBehaviour
 		}
 	}
 	
-	int visszaadjjj(String bigyo)
+	int visszaadjjj(String nev)
 	{
 		char ccc;
 		int ja;
-		ccc = bigyo[bigyo.Length - 2];
-		if (bigyo[bigyo.Length - 3] == 'i')
+		ccc = nev[nev.Length - 2];
+		if (nev[nev.Length - 3] == 'i')
 		{
 			ja = int.Parse(string.Empty + ccc);
 		}
 		else
 		{
 			ja = int.Parse(string.Empty + ccc);
-			ccc = bigyo[bigyo.Length - 3];
+			ccc = nev[nev.Length - 3];
 			ja = ja + int.Parse(string.Empty + ccc) * 10;
 		}
 		return(ja);
 	}
 	
-	int visszaadiii(String bigyo)
+	int visszaadiii(String nev)
 	{
 		char ccc;
 		int ih;
-		ccc = bigyo[bigyo.Length - 2];
-		if (bigyo[bigyo.Length - 3] == 'i')
+		ccc = nev[nev.Length - 2];
+		if (nev[nev.Length - 3] == 'i')
 		{
 			ih = int.Parse(string.Empty + ccc);
-			ccc = bigyo[bigyo.Length - 4];
-			if (bigyo[bigyo.Length - 5] == 't')
+			ccc = nev[nev.Length - 4];
+			if (nev[nev.Length - 5] == 't')
 			{
 				ih = int.Parse(string.Empty + ccc);
 			}
 			else
 			{
 				ih = int.Parse(string.Empty + ccc);
-				ccc = bigyo[bigyo.Length - 5];
+				ccc = nev[nev.Length - 5];
 				ih = ih + int.Parse(string.Empty + ccc) * 10;
 			}
 		}
 		else
 		{
 			ih = int.Parse(string.Empty + ccc);
-			ccc = bigyo[bigyo.Length - 3];
+			ccc = nev[nev.Length - 3];
 			ih = ih + int.Parse(string.Empty + ccc) * 10;
-			ccc = bigyo[bigyo.Length - 5];
-			if (bigyo[bigyo.Length - 6] == 't')
+			ccc = nev[nev.Length - 5];
+			if (nev[nev.Length - 6] == 't')
 			{
 				ih = int.Parse(string.Empty + ccc);
 			}
 			else
 			{
 				ih = int.Parse(string.Empty + ccc);
-				ccc = bigyo[bigyo.Length - 6];
+				ccc = nev[nev.Length - 6];
 				ih = ih + int.Parse(string.Empty + ccc) * 10;
 			}
 		}
@@ -2749,12 +2749,12 @@ public class scriptrobot : MonoBehaviour
 								{
 									if (Physics.Raycast(ray, out hit, 100f))
 									{
-										String bigyo = hit.collider.name;
-										ttt = GameObject.Find(bigyo);
-										if (bigyo != "RobotA" && bigyo != "t1000i1000j" && bigyo != "t99i99j")
+										String nev = hit.collider.name;
+										ttt = GameObject.Find(nev);
+										if (nev != "RobotA" && nev != "t1000i1000j" && nev != "t99i99j")
 										{
-											tttholi = visszaadiii(bigyo);
-											tttholj = visszaadjjj(bigyo);
+											tttholi = visszaadiii(nev);
+											tttholj = visszaadjjj(nev);
 											if (ellensegesrobikhol[tttholi, tttholj] == 0)
 											{
 												ttttipus = ttt.GetComponent<sctalaj>().tipus;
