@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class scriptrobot : MonoBehaviour
 {
-	public int[,,] level1;
+	public int[,,] palyakodok;
 	public int felbontasszelesseg;
 	public int felbontasmagassag;
 	public int milyenfelbontas;
@@ -387,7 +387,7 @@ public class scriptrobot : MonoBehaviour
 		talajokmatrixban = new GameObject[100, 100];
 		ellensegesrobikhol = new int[100, 100];
 		String[] palyak = (Resources.Load("palyak") as TextAsset).text.Replace("\r", string.Empty).Split(new String[]{"\n\n"}, StringSplitOptions.RemoveEmptyEntries);
-		level1 = new int[palyak.Length, 100, 100];
+		palyakodok = new int[palyak.Length, 100, 100];
 		for (int k = 0; k < palyak.Length; k++)
 		{
 			String[] sorok = palyak[k].Trim('\n').Split('\n');
@@ -396,7 +396,7 @@ public class scriptrobot : MonoBehaviour
 				String[] kodok = sorok[i].Split(new char[]{' '}, StringSplitOptions.RemoveEmptyEntries);
 				for (int j = 0; j < kodok.Length; j++)
 				{
-					level1[k, i, j] = int.Parse(kodok[j]);
+					palyakodok[k, i, j] = int.Parse(kodok[j]);
 				}
 			}
 		}
@@ -1153,7 +1153,7 @@ public class scriptrobot : MonoBehaviour
 		{
 			for (int j = 0; j < szelesseg[hanyadiklevel]; j++)
 			{
-				switch (level1[hanyadiklevel, i, j])
+				switch (palyakodok[hanyadiklevel, i, j])
 				{
 						case 900:
 							mtalajseged = (GameObject)Instantiate(venti, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
@@ -1568,9 +1568,9 @@ public class scriptrobot : MonoBehaviour
 					
 					
 					default:
-							if (level1[hanyadiklevel, i, j] >= 50 && level1[hanyadiklevel, i, j] <= 59)
+							if (palyakodok[hanyadiklevel, i, j] >= 50 && palyakodok[hanyadiklevel, i, j] <= 59)
 							{
-								pipeclevelertek = level1[hanyadiklevel, i, j];
+								pipeclevelertek = palyakodok[hanyadiklevel, i, j];
 								if (pipeclevelertek == 50 || pipeclevelertek == 51)
 								{
 									mtalaj = (GameObject)Instantiate(teleport1, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
@@ -1606,9 +1606,9 @@ public class scriptrobot : MonoBehaviour
 								mtalajseged.GetComponent<sctalaj>().setDefaultFlowing();
 								talajokmatrixban[i, j] = mtalajseged;
 							}
-							else if (level1[hanyadiklevel, i, j] >= 600 && level1[hanyadiklevel, i, j] <= 799)
+							else if (palyakodok[hanyadiklevel, i, j] >= 600 && palyakodok[hanyadiklevel, i, j] <= 799)
 							{
-								pipeclevelertek = level1[hanyadiklevel, i, j];
+								pipeclevelertek = palyakodok[hanyadiklevel, i, j];
 								pipecszog = pipeclevelertek % 10;
 								pipectipus = pipeclevelertek - pipecszog;
 								pipectipus = pipectipus / 10;
@@ -1647,9 +1647,9 @@ public class scriptrobot : MonoBehaviour
 								mtalajseged.animation.AddClip(mtalajseged.animation.clip, "open", 18, 35, false);
 								mtalajseged.animation.PlayQueued("close");
 							}
-							else if (level1[hanyadiklevel, i, j] >= 60 && level1[hanyadiklevel, i, j] <= 79)
+							else if (palyakodok[hanyadiklevel, i, j] >= 60 && palyakodok[hanyadiklevel, i, j] <= 79)
 							{
-								pipeclevelertek = level1[hanyadiklevel, i, j];
+								pipeclevelertek = palyakodok[hanyadiklevel, i, j];
 								mtalaj = (GameObject)Instantiate(talaj, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
 								mtalaj.renderer.material.mainTexture = ajtoon[(pipeclevelertek % 60 - 1) / 2];
 								mtalaj.name = "t" + i + "i" + j + "j";
@@ -1662,9 +1662,9 @@ public class scriptrobot : MonoBehaviour
 								ajtoi[pipeclevelertek - 1] = i;
 								ajtoj[pipeclevelertek - 1] = j;
 							}
-							else if (level1[hanyadiklevel, i, j] >= 200 && level1[hanyadiklevel, i, j] <= 339)
+							else if (palyakodok[hanyadiklevel, i, j] >= 200 && palyakodok[hanyadiklevel, i, j] <= 339)
 							{
-								pipeclevelertek = level1[hanyadiklevel, i, j];
+								pipeclevelertek = palyakodok[hanyadiklevel, i, j];
 								pipecszog = pipeclevelertek % 10;
 								pipectipus = pipeclevelertek - pipecszog;
 								pipectipus = pipectipus / 10;
@@ -1690,9 +1690,9 @@ public class scriptrobot : MonoBehaviour
 								}
 								talajokmatrixban[i, j] = mtalaj;
 							}
-							else if (level1[hanyadiklevel, i, j] >= 340 && level1[hanyadiklevel, i, j] <= 399)
+							else if (palyakodok[hanyadiklevel, i, j] >= 340 && palyakodok[hanyadiklevel, i, j] <= 399)
 							{
-								pipeclevelertek = level1[hanyadiklevel, i, j];
+								pipeclevelertek = palyakodok[hanyadiklevel, i, j];
 								pipectipus = pipeclevelertek % 10;
 								pipecszog = pipeclevelertek - pipectipus;
 								pipecszog = pipecszog / 10;
@@ -1761,9 +1761,9 @@ public class scriptrobot : MonoBehaviour
 										break;
 								}
 							}
-							else if (level1[hanyadiklevel, i, j] >= 400 && level1[hanyadiklevel, i, j] <= 429)
+							else if (palyakodok[hanyadiklevel, i, j] >= 400 && palyakodok[hanyadiklevel, i, j] <= 429)
 							{
-								pipeclevelertek = level1[hanyadiklevel, i, j];
+								pipeclevelertek = palyakodok[hanyadiklevel, i, j];
 								pipecszog = pipeclevelertek % 10;
 								pipectipus = (pipeclevelertek - pipecszog) / 10;
 								pipecfixtipus = pipectipus % 10;
@@ -1798,12 +1798,12 @@ public class scriptrobot : MonoBehaviour
 							else
 							{
 								mtalaj = (GameObject)Instantiate(talaj, new Vector3(j * 1f, 0f, (magassag[hanyadiklevel] - 1 - i) * 1f), Quaternion.identity);
-								tex = (Texture2D)Resources.Load("way" + level1[hanyadiklevel, i, j]);
+								tex = (Texture2D)Resources.Load("way" + palyakodok[hanyadiklevel, i, j]);
 								mtalaj.renderer.material.mainTexture = tex;
 								mtalaj.name = "t" + i + "i" + j + "j";
-								mtalaj.GetComponent<sctalaj>().tipus = level1[hanyadiklevel, i, j];
+								mtalaj.GetComponent<sctalaj>().tipus = palyakodok[hanyadiklevel, i, j];
 								talajokmatrixban[i, j] = mtalaj;
-								if (level1[hanyadiklevel, i, j] > 3 && level1[hanyadiklevel, i, j] <= 18)
+								if (palyakodok[hanyadiklevel, i, j] > 3 && palyakodok[hanyadiklevel, i, j] <= 18)
 								{
 									mtalaj.GetComponent<sctalaj>().setDefaultFlowing();
 									int quad = UnityEngine.Random.Range(0, 4);
